@@ -69,7 +69,7 @@ public class rubber_sheet_scene : MonoBehaviour {
 	}
 	
 	void doctor_action4 () {
-		GameObject.Find("banner1").AddComponent<ArrowEffect>();
+		GameObject.Find("banner2").AddComponent<ArrowEffect>();
 		GameObject.Find("doctor").GetComponent<tk2dSpriteAnimator>().Play();
 	}
 	
