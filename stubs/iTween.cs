@@ -118,10 +118,7 @@ public class iTween : Behaviour
 				points = new[] { now, Target(now, method == "scale" ? "scale" : null) };
 				break;
 		}
-		var length = 0f;
-		for (var i = 1; i < points.Length; i++)
-			length += (points[i] - points[i - 1]).magnitude;
-		time = args.Contains("speed") ? length / Number("speed", 1) : Number("time", 1);
+		time = args.Contains("speed") ? Lengths().Sum() / Number("speed", 1) : Number("time", 1);
 	}
 
 	float Number(string key, float otherwise) =>
@@ -160,12 +157,12 @@ public class iTween : Behaviour
 			transform.localScale = value;
 	}
 
+	float[] Lengths() => Enumerable.Range(0, points.Length - 1).Select(i => (points[i + 1] - points[i]).magnitude).ToArray();
+
 	/// <summary>The point at that share of the way along the points; past either end it goes on in a line.</summary>
 	Vector3 Along(float share)
 	{
-		var lengths = new float[points.Length - 1];
-		for (var i = 0; i < lengths.Length; i++)
-			lengths[i] = (points[i + 1] - points[i]).magnitude;
+		var lengths = Lengths();
 		var d = share * lengths.Sum();
 		for (var i = 0; ; i++)
 		{
