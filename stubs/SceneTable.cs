@@ -26,6 +26,7 @@ static class SceneTable
 				return Script<rubber_compound_mixing_scene>(null, "oil_button rubbers_button wax_button object_button");
 			case 4:
 				Tag("rubber", "rubber1 rubber2 rubber3 rubber4");
+				Tag("wheels", "wheel1 wheel2 wheel3");
 				return Script<FactoryScene>("FactoryScene", "btnHandle");
 			case 5:
 				return Script<LiquidRubber>(null, "btnWheel1 btnWheel2 btnWheel3 btnWheel4 btnWheel5");
@@ -36,6 +37,7 @@ static class SceneTable
 			case 8:
 				return Script<rubber_sheet_scene>(null, "button");
 			case 11:
+				Tag("wheels", "wheel1 wheel2 wheel3");
 				return Script<RubberShaping>(null, "btnHandle1 btnHandle2 btnMachine1 btnMachine2");
 			case 12:
 				return Script<rubber_cutting_scene>(null, "");
@@ -44,6 +46,9 @@ static class SceneTable
 			case 14:
 				GameObject.Find("rect1").transform.position = new Vector3(-1.5f, -1, 0);
 				GameObject.Find("rect2").transform.position = new Vector3(1.7f, -1.2f, 0);
+				Group("rym_buttons", "rym1_button rym2_button rym3_button rym4_button");
+				Group("tyres", "tyre1 tyre2");
+				Group("nuts", "nuts_1 nuts_2 nuts_3 nuts_4");
 				return Script<tyre_fixing_scene>(null, "rym1_button rym2_button rym3_button rym4_button screw_button truck:truck_button");
 			case 15:
 				return Script<final_scene>(null, "done_button rateus_button");
@@ -58,6 +63,12 @@ static class SceneTable
 			GameObject.Find(name).tag = tag;
 	}
 
+	static void Group(string group, string names)
+	{
+		foreach (var name in names.Split(' '))
+			GameObject.Find(name).transform.parent = GameObject.Find(group).transform;
+	}
+
 	/// <summary>The holder with its script, whose unset public GameObject fields get objects named
 	/// after them as the inspector would set them, and the level's buttons.</summary>
 	static string Script<T>(string holderName, string buttons) where T : MonoBehaviour
@@ -66,7 +77,7 @@ static class SceneTable
 		var script = holder.AddComponent<T>();
 		foreach (var field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
 			if (field.FieldType == typeof(GameObject) && field.GetValue(script) == null)
-				field.SetValue(script, new GameObject(field.Name));
+				field.SetValue(script, GameObject.Find(field.Name));
 		foreach (var entry in buttons.Split(' ', System.StringSplitOptions.RemoveEmptyEntries))
 		{
 			var parts = entry.Split(':');

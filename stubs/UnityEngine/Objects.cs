@@ -241,17 +241,20 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Setting it keeps the world position.</summary>
+		/// <summary>Setting it keeps the world position, rotation and scale.</summary>
 		public Transform parent
 		{
 			get => up;
 			set
 			{
-				var world = position;
+				Vector3 world = position, angles = eulerAngles, size = lossyScale;
 				up?.children.Remove(this);
 				up = value;
 				up?.children.Add(this);
 				position = world;
+				eulerAngles = angles;
+				var s = up == null ? Vector3.one : up.lossyScale;
+				scale = new Vector3(size.x / s.x, size.y / s.y, size.z / s.z);
 			}
 		}
 
