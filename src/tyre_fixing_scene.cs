@@ -22,13 +22,13 @@ public class tyre_fixing_scene : MonoBehaviour
         GameObject.Find("rym3_button").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("rym4_button").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("screw_button").GetComponent<tk2dButton>().enabled = false;
-    GameObject.Find("screw_button").transform.localScale = (Vector3) new Vector2(0.0f, 0.0f);
+    GameObject.Find("screw_button").transform.localScale = new Vector2(0.0f, 0.0f);
         GameObject.Find("truck").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("indication1").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.0f);
         GameObject.Find("indication2").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.0f);
         GameObject.Find("indication3").GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, 0.0f);
     this.Invoke("sound", 0.25f);
-    iTween.MoveTo(GameObject.Find("banner1"), iTween.Hash((object) "x", (object) 3.127834f, (object) "delay", (object) 0.25f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeOutBack, (object) "oncomplete", (object) "banner1_action1", (object) "oncompletetarget", (object) this.gameObject));
+    iTween.MoveTo(GameObject.Find("banner1"), iTween.Hash("x", 3.127834f, "delay", 0.25f, "time", 1f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "banner1_action1", "oncompletetarget", this.gameObject));
   }
 
   private void sound()
@@ -46,13 +46,13 @@ public class tyre_fixing_scene : MonoBehaviour
   private void banner1_action2()
   {
         GameObject.Find("tuning").GetComponent<AudioSource>().Play();
-        iTween.MoveTo(GameObject.Find("banner1"), iTween.Hash((object) "x", (object) 6.77f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeInBack, (object) "oncomplete", (object) "banner1_action3", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("banner1"), iTween.Hash("x", 6.77f, "time", 1f, "easetype", iTween.EaseType.easeInBack, "oncomplete", "banner1_action3", "oncompletetarget", this.gameObject));
   }
 
   private void banner1_action3()
   {
         GameObject.Find("button-3").GetComponent<AudioSource>().Play();
-        iTween.MoveTo(GameObject.Find("tyre1"), iTween.Hash((object) "x", (object) 3.235036f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeOutBack, (object) "oncomplete", (object) "tyre1_action1", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("tyre1"), iTween.Hash("x", 3.235036f, "time", 1f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "tyre1_action1", "oncompletetarget", this.gameObject));
   }
 
   private void tyre1_action1()
@@ -63,16 +63,16 @@ public class tyre_fixing_scene : MonoBehaviour
 
   public void tyre1()
   {
-        iTween.MoveTo(GameObject.Find("tyre1"), iTween.Hash((object) "x", (object) -1.536227f, (object) "y", (object) -0.9837403f, (object) "islocal", (object) true, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.linear, (object) "oncomplete", (object) "tyre1_action2", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("tyre1"), iTween.Hash("x", -1.536227f, "y", -0.9837403f, "islocal", true, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "tyre1_action2", "oncompletetarget", this.gameObject));
   }
 
   private IEnumerator tyre1_action2()
   {
-    yield return (object) new WaitForSeconds(0.1f);
+    yield return new WaitForSeconds(0.1f);
     this.celebrations();
-    yield return (object) new WaitForSeconds(2.5f);
+    yield return new WaitForSeconds(2.5f);
         GameObject.Find("button-3").GetComponent<AudioSource>().Play();
-        iTween.MoveTo(GameObject.Find("tyre2"), iTween.Hash((object) "x", (object) -3.78f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeOutBack, (object) "oncomplete", (object) "tyre2_action1", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("tyre2"), iTween.Hash("x", -3.78f, "time", 1f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "tyre2_action1", "oncompletetarget", this.gameObject));
   }
 
   private void tyre2_action1()
@@ -83,16 +83,16 @@ public class tyre_fixing_scene : MonoBehaviour
 
   public void tyre2()
   {
-        iTween.MoveTo(GameObject.Find("tyre2"), iTween.Hash((object) "x", (object) 1.717659f, (object) "y", (object) -1.22718f, (object) "islocal", (object) true, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.linear, (object) "oncomplete", (object) "tyre2_action2", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("tyre2"), iTween.Hash("x", 1.717659f, "y", -1.22718f, "islocal", true, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "tyre2_action2", "oncompletetarget", this.gameObject));
   }
 
   private IEnumerator tyre2_action2()
   {
-    yield return (object) new WaitForSeconds(0.1f);
+    yield return new WaitForSeconds(0.1f);
     this.celebrations();
-    yield return (object) new WaitForSeconds(2.5f);
+    yield return new WaitForSeconds(2.5f);
         GameObject.Find("tuning").GetComponent<AudioSource>().Play();
-        iTween.MoveTo(GameObject.Find("banner2"), iTween.Hash((object) "x", (object) 3.127834f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeOutBack, (object) "oncomplete", (object) "banner2_action1", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("banner2"), iTween.Hash("x", 3.127834f, "time", 1f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "banner2_action1", "oncompletetarget", this.gameObject));
   }
 
   private void banner2_action1()
@@ -105,7 +105,7 @@ public class tyre_fixing_scene : MonoBehaviour
   private void banner2_action2()
   {
         GameObject.Find("tuning").GetComponent<AudioSource>().Play();
-        iTween.MoveTo(GameObject.Find("banner2"), iTween.Hash((object) "x", (object) 6.77f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeInBack, (object) "oncomplete", (object) "banner2_action3", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("banner2"), iTween.Hash("x", 6.77f, "time", 1f, "easetype", iTween.EaseType.easeInBack, "oncomplete", "banner2_action3", "oncompletetarget", this.gameObject));
   }
 
   private void banner2_action3()
@@ -117,7 +117,7 @@ public class tyre_fixing_scene : MonoBehaviour
 
   private void rym1_button()
   {
-        Object.Destroy((Object) GameObject.Find("rym_buttons"));
+        Object.Destroy(GameObject.Find("rym_buttons"));
     GameManager.Instance.rym = 1;
         GameObject.Find("tyre2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("tyre2").GetComponent<tk2dSprite>().GetSpriteIdByName("3"));
         GameObject.Find("tyre1").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("tyre1").GetComponent<tk2dSprite>().GetSpriteIdByName("bb"));
@@ -127,7 +127,7 @@ public class tyre_fixing_scene : MonoBehaviour
 
   private void rym2_button()
   {
-        Object.Destroy((Object) GameObject.Find("rym_buttons"));
+        Object.Destroy(GameObject.Find("rym_buttons"));
     GameManager.Instance.rym = 2;
         GameObject.Find("tyre2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("tyre2").GetComponent<tk2dSprite>().GetSpriteIdByName("1"));
         GameObject.Find("tyre1").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("tyre1").GetComponent<tk2dSprite>().GetSpriteIdByName("bbb"));
@@ -137,7 +137,7 @@ public class tyre_fixing_scene : MonoBehaviour
 
   private void rym3_button()
   {
-        Object.Destroy((Object) GameObject.Find("rym_buttons"));
+        Object.Destroy(GameObject.Find("rym_buttons"));
     GameManager.Instance.rym = 3;
         GameObject.Find("tyre2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("tyre2").GetComponent<tk2dSprite>().GetSpriteIdByName("2"));
         GameObject.Find("tyre1").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("tyre1").GetComponent<tk2dSprite>().GetSpriteIdByName("b"));
@@ -147,7 +147,7 @@ public class tyre_fixing_scene : MonoBehaviour
 
   private void rym4_button()
   {
-        Object.Destroy((Object) GameObject.Find("rym_buttons"));
+        Object.Destroy(GameObject.Find("rym_buttons"));
     GameManager.Instance.rym = 4;
         GameObject.Find("tyre2").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("tyre2").GetComponent<tk2dSprite>().GetSpriteIdByName("4"));
         GameObject.Find("tyre1").GetComponent<tk2dSprite>().SetSprite(GameObject.Find("tyre1").GetComponent<tk2dSprite>().GetSpriteIdByName("a"));
@@ -158,7 +158,7 @@ public class tyre_fixing_scene : MonoBehaviour
   private void rym_button_action()
   {
         GameObject.Find("tuning").GetComponent<AudioSource>().Play();
-        iTween.MoveTo(GameObject.Find("banner3"), iTween.Hash((object) "x", (object) 3.127834f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeOutBack, (object) "oncomplete", (object) "banner3_action1", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("banner3"), iTween.Hash("x", 3.127834f, "time", 1f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "banner3_action1", "oncompletetarget", this.gameObject));
   }
 
   private void banner3_action1()
@@ -171,14 +171,14 @@ public class tyre_fixing_scene : MonoBehaviour
   private void banner3_action2()
   {
         GameObject.Find("tuning").GetComponent<AudioSource>().Play();
-        iTween.MoveTo(GameObject.Find("banner3"), iTween.Hash((object) "x", (object) 6.77f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeInBack, (object) "oncomplete", (object) "banner3_action3", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("banner3"), iTween.Hash("x", 6.77f, "time", 1f, "easetype", iTween.EaseType.easeInBack, "oncomplete", "banner3_action3", "oncompletetarget", this.gameObject));
   }
 
   private void banner3_action3()
   {
         GameObject.Find("droom").GetComponent<AudioSource>().Play();
-        iTween.RotateBy(GameObject.Find("screw_button"), iTween.Hash((object) "z", (object) -720f, (object) "time", (object) 0.5f, (object) "easetype", (object) iTween.EaseType.easeOutBounce, (object) "oncomplete", (object) "screw_button_action1", (object) "oncompletetarget", (object) this.gameObject));
-        iTween.ScaleTo(GameObject.Find("screw_button"), iTween.Hash((object) "x", (object) 1.5f, (object) "y", (object) 1.5f, (object) "time", (object) 0.5f, (object) "easetype", (object) iTween.EaseType.easeOutBounce));
+        iTween.RotateBy(GameObject.Find("screw_button"), iTween.Hash("z", -720f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce, "oncomplete", "screw_button_action1", "oncompletetarget", this.gameObject));
+        iTween.ScaleTo(GameObject.Find("screw_button"), iTween.Hash("x", 1.5f, "y", 1.5f, "time", 0.5f, "easetype", iTween.EaseType.easeOutBounce));
   }
 
   private void screw_button_action1()
@@ -188,7 +188,7 @@ public class tyre_fixing_scene : MonoBehaviour
 
   private void screw_button()
   {
-        Object.Destroy((Object) GameObject.Find("screw_button"));
+        Object.Destroy(GameObject.Find("screw_button"));
     if (GameManager.Instance.rym == 1)
       this.nuts_1.SetActive(true);
     if (GameManager.Instance.rym == 2)
@@ -198,7 +198,7 @@ public class tyre_fixing_scene : MonoBehaviour
     if (GameManager.Instance.rym == 4)
       this.nuts_4.SetActive(true);
     this.celebrations();
-    iTween.MoveTo(GameObject.Find("screwDriver"), iTween.Hash((object) "x", (object) 4.16f, (object) "time", (object) 1.5f, (object) "easetype", (object) iTween.EaseType.linear, (object) "oncomplete", (object) "screwDrag", (object) "oncompletetarget", (object) this.gameObject));
+    iTween.MoveTo(GameObject.Find("screwDriver"), iTween.Hash("x", 4.16f, "time", 1.5f, "easetype", iTween.EaseType.linear, "oncomplete", "screwDrag", "oncompletetarget", this.gameObject));
   }
 
   private void screwDrag()
@@ -219,16 +219,16 @@ public class tyre_fixing_scene : MonoBehaviour
 
   private IEnumerator tightTyre1()
   {
-        iTween.MoveTo(GameObject.Find("screwDriver"), iTween.Hash((object) "x", (object) -1.53f, (object) "y", (object) -1.01f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.linear));
-    yield return (object) new WaitForSeconds(1f);
+        iTween.MoveTo(GameObject.Find("screwDriver"), iTween.Hash("x", -1.53f, "y", -1.01f, "time", 1f, "easetype", iTween.EaseType.linear));
+    yield return new WaitForSeconds(1f);
         GameObject.Find("nutMachine").GetComponent<AudioSource>().Play();
-        iTween.RotateFrom(GameObject.Find("screwDriver"), iTween.Hash((object) "z", (object) 41f, (object) "time", (object) 0.2f, (object) "easetype", (object) iTween.EaseType.linear, (object) "looptype", (object) iTween.LoopType.pingPong));
-    yield return (object) new WaitForSeconds(3f);
+        iTween.RotateFrom(GameObject.Find("screwDriver"), iTween.Hash("z", 41f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+    yield return new WaitForSeconds(3f);
         iTween.Stop(GameObject.Find("screwDriver"));
         GameObject.Find("nutMachine").GetComponent<AudioSource>().Stop();
-    yield return (object) new WaitForSeconds(0.2f);
-        iTween.MoveTo(GameObject.Find("screwDriver"), iTween.Hash((object) "x", (object) 4.16f, (object) "y", (object) 0.46f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.linear));
-    yield return (object) new WaitForSeconds(1f);
+    yield return new WaitForSeconds(0.2f);
+        iTween.MoveTo(GameObject.Find("screwDriver"), iTween.Hash("x", 4.16f, "y", 0.46f, "time", 1f, "easetype", iTween.EaseType.linear));
+    yield return new WaitForSeconds(1f);
         GameObject.Find("screwDriver").AddComponent<Drag>();
         GameObject.Find("screwDriver").AddComponent<ScaleBtnEffect>();
   }
@@ -236,15 +236,15 @@ public class tyre_fixing_scene : MonoBehaviour
   private IEnumerator tightTyre2()
   {
         GameObject.Find("screwDriver").transform.localRotation = Quaternion.Euler(0.0f, 0.0f, 22.5f);
-        iTween.MoveTo(GameObject.Find("screwDriver"), iTween.Hash((object) "x", (object) 1.7f, (object) "y", (object) -1.3f, (object) "time", (object) 0.5f, (object) "easetype", (object) iTween.EaseType.linear));
-    yield return (object) new WaitForSeconds(0.5f);
+        iTween.MoveTo(GameObject.Find("screwDriver"), iTween.Hash("x", 1.7f, "y", -1.3f, "time", 0.5f, "easetype", iTween.EaseType.linear));
+    yield return new WaitForSeconds(0.5f);
         GameObject.Find("nutMachine").GetComponent<AudioSource>().Play();
-        iTween.RotateFrom(GameObject.Find("screwDriver"), iTween.Hash((object) "z", (object) 41f, (object) "time", (object) 0.2f, (object) "easetype", (object) iTween.EaseType.linear, (object) "looptype", (object) iTween.LoopType.pingPong));
-    yield return (object) new WaitForSeconds(3f);
+        iTween.RotateFrom(GameObject.Find("screwDriver"), iTween.Hash("z", 41f, "time", 0.2f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
+    yield return new WaitForSeconds(3f);
         GameObject.Find("nutMachine").GetComponent<AudioSource>().Stop();
         iTween.Stop(GameObject.Find("screwDriver"));
-    yield return (object) new WaitForSeconds(0.2f);
-        iTween.MoveTo(GameObject.Find("screwDriver"), iTween.Hash((object) "x", (object) 7.16f, (object) "y", (object) 0.46f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.linear));
+    yield return new WaitForSeconds(0.2f);
+        iTween.MoveTo(GameObject.Find("screwDriver"), iTween.Hash("x", 7.16f, "y", 0.46f, "time", 1f, "easetype", iTween.EaseType.linear));
     this.celebrations();
     this.Invoke("screw_button_action2", 2.5f);
   }
@@ -252,7 +252,7 @@ public class tyre_fixing_scene : MonoBehaviour
   private void screw_button_action2()
   {
         GameObject.Find("tuning").GetComponent<AudioSource>().Play();
-        iTween.MoveTo(GameObject.Find("banner4"), iTween.Hash((object) "x", (object) 3.127834f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeOutBack, (object) "oncomplete", (object) "banner4_action1", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("banner4"), iTween.Hash("x", 3.127834f, "time", 1f, "easetype", iTween.EaseType.easeOutBack, "oncomplete", "banner4_action1", "oncompletetarget", this.gameObject));
   }
 
   private void banner4_action1()
@@ -265,7 +265,7 @@ public class tyre_fixing_scene : MonoBehaviour
   private void banner4_action2()
   {
         GameObject.Find("tuning").GetComponent<AudioSource>().Play();
-        iTween.MoveTo(GameObject.Find("banner4"), iTween.Hash((object) "x", (object) 6.77f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeInBack, (object) "oncomplete", (object) "banner4_action3", (object) "oncompletetarget", (object) this.gameObject));
+        iTween.MoveTo(GameObject.Find("banner4"), iTween.Hash("x", 6.77f, "time", 1f, "easetype", iTween.EaseType.easeInBack, "oncomplete", "banner4_action3", "oncompletetarget", this.gameObject));
   }
 
   private void banner4_action3()
@@ -280,10 +280,10 @@ public class tyre_fixing_scene : MonoBehaviour
         GameObject.Find("truck").GetComponent<tk2dButton>().enabled = false;
         GameObject.Find("tyres").transform.parent = GameObject.Find("truck").transform;
         GameObject.Find("nuts").transform.parent = GameObject.Find("truck").transform;
-        iTween.MoveTo(GameObject.Find("truck"), iTween.Hash((object) "y", (object) -0.47f, (object) "time", (object) 1f, (object) "easetype", (object) iTween.EaseType.easeOutBounce));
-        iTween.MoveTo(GameObject.Find("truck"), iTween.Hash((object) "x", (object) 7.75f, (object) "delay", (object) 1f, (object) "time", (object) 0.5f, (object) "easetype", (object) iTween.EaseType.linear, (object) "oncomplete", (object) "next", (object) "oncompletetarget", (object) this.gameObject));
-        iTween.RotateTo(GameObject.Find("tyre1"), iTween.Hash((object) "z", (object) -15000f, (object) "delay", (object) 1f, (object) "time", (object) 50f, (object) "easetype", (object) iTween.EaseType.linear, (object) "looptype", (object) iTween.LoopType.loop));
-        iTween.RotateTo(GameObject.Find("tyre2"), iTween.Hash((object) "z", (object) -15000f, (object) "delay", (object) 1f, (object) "time", (object) 50f, (object) "easetype", (object) iTween.EaseType.linear, (object) "looptype", (object) iTween.LoopType.loop));
+        iTween.MoveTo(GameObject.Find("truck"), iTween.Hash("y", -0.47f, "time", 1f, "easetype", iTween.EaseType.easeOutBounce));
+        iTween.MoveTo(GameObject.Find("truck"), iTween.Hash("x", 7.75f, "delay", 1f, "time", 0.5f, "easetype", iTween.EaseType.linear, "oncomplete", "next", "oncompletetarget", this.gameObject));
+        iTween.RotateTo(GameObject.Find("tyre1"), iTween.Hash("z", -15000f, "delay", 1f, "time", 50f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
+        iTween.RotateTo(GameObject.Find("tyre2"), iTween.Hash("z", -15000f, "delay", 1f, "time", 50f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
     this.Invoke("celebrations", 0.5f);
     this.Invoke("truck_sound", 1f);
   }
