@@ -87,22 +87,22 @@ public class FactoryScene : MonoBehaviour {
 	void rotatewheels () {
 		GameObject.Find("dragingChain").GetComponent<AudioSource>().Play();
 		wheels = GameObject.FindGameObjectsWithTag("wheels");
-		foreach (GameObject wheels in wheels){
-		iTween.RotateTo(wheels,iTween.Hash("z",-1500f,"speed",70f,"easetype",iTween.EaseType.linear));}
+		foreach (GameObject wheel in wheels){
+		iTween.RotateTo(wheel,iTween.Hash("z",-1500f,"speed",70f,"easetype",iTween.EaseType.linear));}
 	}
 
 	void pauseWheels () {
 		GameObject.Find("dragingChain").GetComponent<AudioSource>().Stop();
 		wheels = GameObject.FindGameObjectsWithTag("wheels");
-		foreach (GameObject wheels in wheels){
-		iTween.Pause(wheels);}
+		foreach (GameObject wheel in wheels){
+		iTween.Pause(wheel);}
 	}
 
 	void resumeWheels () {
 		GameObject.Find("dragingChain").GetComponent<AudioSource>().Play();
 		wheels = GameObject.FindGameObjectsWithTag("wheels");
-		foreach (GameObject wheels in wheels){
-		iTween.Resume(wheels);}
+		foreach (GameObject wheel in wheels){
+		iTween.Resume(wheel);}
 	}
 
 	void celebrations() {
