@@ -9,10 +9,10 @@ using UnityEngine;
 public class Drag : MonoBehaviour {
 
 	/// <summary>
-	/// Used on level 6 only. my1 holds the largest mouse x reached so far. It is never reset, so it
-	/// carries over between drags.
+	/// Used on level 6 only. furthestMouseX holds the largest mouse x reached so far. It is never
+	/// reset, so it carries over between drags.
 	/// </summary>
-	float my1,my2;
+	float furthestMouseX,mouseX;
 	public GameObject Rect1;
 
 	/// <summary>
@@ -163,18 +163,18 @@ public class Drag : MonoBehaviour {
 
 	void OnMouseDrag()
 	{
-		// The piece follows the mouse only when x passes my1, so it moves rightward only.
+		// The piece follows the mouse only when x passes furthestMouseX, so it moves rightward only.
 		// ActionMoveEvent fires only on those frames.
 		if (Application.loadedLevel == 6)
 		{
 			Vector3 curScreenPoint=new Vector3 (Input.mousePosition.x, -0.9634294f, screenPoint.z);
 			Vector3 curPosition = Camera.main.ScreenToWorldPoint (curScreenPoint)+offset;
 			
-			my2=Input.mousePosition.x;
+			mouseX=Input.mousePosition.x;
 			
-			if(my1< my2 )
+			if(furthestMouseX< mouseX )
 			{	      
-				my1=my2;
+				furthestMouseX=mouseX;
 				gameObject.transform.position = curPosition;
 				
 				// The test uses the piece's pivot position, not its bounds, strictly inside
