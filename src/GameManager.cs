@@ -33,7 +33,7 @@ public class GameManager {
 
     public bool b_SixDirtDone;
 
-    public bool b_DirstCompleted;
+    public bool b_DirtsCompleted;
 
     public bool b_SecondTyreDone;
 
