@@ -1,6 +1,6 @@
 // Plain stand-in for the game's scene files and build list. For each build index: the scene script
 // and the object that holds it, the level's tk2d buttons (each sends its object's name, or the
-// message given after a colon, to that holder), and only what a scene file sets that a job's flow
+// message given after a colon, to that holder), and only what a scene file sets that a level's flow
 // needs. Any other object is a blank placeholder, made when a script first asks for it by name.
 using System.Reflection;
 using UnityEngine;
