@@ -191,7 +191,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		Vector3 local, euler, scale = Vector3.one;
-		Transform up;
+		Transform parentTransform;
 		internal readonly List<Transform> children = new List<Transform>();
 
 		public Vector3 localPosition { get => local; set => local = value; }
@@ -206,15 +206,15 @@ namespace UnityEngine
 
 		public Vector3 eulerAngles
 		{
-			get => up == null ? euler : up.eulerAngles + euler;
-			set => euler = up == null ? value : value - up.eulerAngles;
+			get => parentTransform == null ? euler : parentTransform.eulerAngles + euler;
+			set => euler = parentTransform == null ? value : value - parentTransform.eulerAngles;
 		}
 
 		public Vector3 lossyScale
 		{
 			get
 			{
-				var s = up == null ? Vector3.one : up.lossyScale;
+				var s = parentTransform == null ? Vector3.one : parentTransform.lossyScale;
 				return new Vector3(s.x * scale.x, s.y * scale.y, s.z * scale.z);
 			}
 		}
@@ -223,20 +223,20 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (up == null)
+				if (parentTransform == null)
 					return local;
-				var s = up.lossyScale;
-				return up.position + Turn(new Vector3(s.x * local.x, s.y * local.y, local.z), up.eulerAngles.z);
+				var s = parentTransform.lossyScale;
+				return parentTransform.position + Turn(new Vector3(s.x * local.x, s.y * local.y, local.z), parentTransform.eulerAngles.z);
 			}
 			set
 			{
-				if (up == null)
+				if (parentTransform == null)
 				{
 					local = value;
 					return;
 				}
-				var s = up.lossyScale;
-				var d = Turn(value - up.position, -up.eulerAngles.z);
+				var s = parentTransform.lossyScale;
+				var d = Turn(value - parentTransform.position, -parentTransform.eulerAngles.z);
 				local = new Vector3(d.x / s.x, d.y / s.y, d.z);
 			}
 		}
@@ -244,16 +244,16 @@ namespace UnityEngine
 		/// <summary>Setting it keeps the world position, rotation and scale.</summary>
 		public Transform parent
 		{
-			get => up;
+			get => parentTransform;
 			set
 			{
 				Vector3 world = position, angles = eulerAngles, size = lossyScale;
-				up?.children.Remove(this);
-				up = value;
-				up?.children.Add(this);
+				parentTransform?.children.Remove(this);
+				parentTransform = value;
+				parentTransform?.children.Add(this);
 				position = world;
 				eulerAngles = angles;
-				var s = up == null ? Vector3.one : up.lossyScale;
+				var s = parentTransform == null ? Vector3.one : parentTransform.lossyScale;
 				scale = new Vector3(size.x / s.x, size.y / s.y, size.z / s.z);
 			}
 		}
