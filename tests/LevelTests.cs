@@ -180,6 +180,8 @@ public class LevelTests
 		FixTyresUpToTheScrewDriver("rym3_button");
 		Assert.NotNull(GameObject.Find("nuts_3"));
 		Assert.Null(GameObject.Find("nuts_1"));
+		Assert.Null(GameObject.Find("rym1_button"));
+		Assert.False(Host.Press("rym2_button"));
 		Wait(2);
 		Drag("screwDriver", "rect1");
 		Wait(5.5f);

@@ -118,12 +118,4 @@ public class RuleTests
 		Drag("screwDriver", "rect1");
 		Assert.True(GameManager.Instance.screwed);
 	}
-
-	[Fact]
-	public void TyreFixing_OnceARimIsChosen_TheOtherRimButtonsAreGone()
-	{
-		FixTyresUpToTheScrewDriver("rym4_button");
-		Assert.Null(GameObject.Find("rym1_button"));
-		Assert.False(Host.Press("rym2_button"));
-	}
 }
